@@ -132,7 +132,7 @@ namespace CompressPST
                     // Open input file.
                     java.io.InputStream fileIn = new java.io.FileInputStream(file);
                     // Create ZipEntry object.
-                    java.util.zip.ZipEntry zEntry = new java.util.zip.ZipEntry(file.Replace(FolderPath+"\\", ""));
+                    java.util.zip.ZipEntry zEntry = new java.util.zip.ZipEntry(file.Replace(FolderPath+Path.DirectorySeparatorChar, ""));
                     // Put ZipEntry to ZipOutputStream.
                     out_Renamed.putNextEntry(zEntry);
                     sbyte[] buffer = new sbyte[1024];
@@ -484,8 +484,8 @@ namespace CompressPST
                                 if (fTargetFolder != null)
                                 {
                                     MapiMessage mapiMessage = Frompst.ExtractMessage(contactInfo);
-                                    string AttachmentRoot = this.OutputLocation + "\\" + onlyFileName + "\\Attachments";
-                                    string AttachmentPath = this.OutputLocation + "\\" + onlyFileName + "\\Attachments\\" + fld.DisplayName ;
+                                    string AttachmentRoot = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments";
+                                    string AttachmentPath = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments" + Path.DirectorySeparatorChar + fld.DisplayName ;
                                     if (MyStaticClass.TypeOfDelete == "1")
                                     {
                                         //delete all 
@@ -514,7 +514,7 @@ namespace CompressPST
                                             }
                                             for (int i3 = 0; i3 < totAttachment; i3++)
                                             {
-                                                mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + "\\" + mapiMessage.Attachments[0].FileName));
+                                                mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + Path.DirectorySeparatorChar + mapiMessage.Attachments[0].FileName));
                                                 mapiMessage.Attachments.RemoveAt(0);
                                             }
                                         }
@@ -536,7 +536,7 @@ namespace CompressPST
                                             }
                                             for (int i3 = 0; i3 < totAttachment; i3++)
                                             {
-                                                mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + "\\" + mapiMessage.Attachments[0].FileName));
+                                                mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + Path.DirectorySeparatorChar + mapiMessage.Attachments[0].FileName));
                                                 mapiMessage.Attachments.RemoveAt(0);
                                             }
                                         }
@@ -558,7 +558,7 @@ namespace CompressPST
                         }
                     }   
                 }
-                ZIPME(this.OutputLocation + "\\" + onlyFileName + "\\Attachments");
+                ZIPME(this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments");
                 Frompst.Dispose();
                 Topst.Dispose();
                 ShowMessagex(1, string.Empty);
@@ -701,8 +701,8 @@ namespace CompressPST
                             foreach (MessageInfo contactInfo in contactInfos)
                             {
                                 MapiMessage mapiMessage = Frompst.ExtractMessage(contactInfo);
-                                string AttachmentRoot = this.OutputLocation + "\\" + onlyFileName + "\\Attachments";
-                                string AttachmentPath = this.OutputLocation + "\\" + onlyFileName + "\\Attachments\\" + MainFolder + "\\" + SubForlder.DisplayName;
+                                string AttachmentRoot = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments";
+                                string AttachmentPath = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments" + Path.DirectorySeparatorChar + MainFolder + Path.DirectorySeparatorChar + SubForlder.DisplayName;
                                 if (MyStaticClass.TypeOfDelete == "1")
                                 {
                                     //delete all 
@@ -731,7 +731,7 @@ namespace CompressPST
                                         }
                                         for (int i3 = 0; i3 < totAttachment; i3++)
                                         {
-                                            mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + "\\" + mapiMessage.Attachments[0].FileName));
+                                            mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + Path.DirectorySeparatorChar + mapiMessage.Attachments[0].FileName));
                                             mapiMessage.Attachments.RemoveAt(0);
                                         }
                                     }
@@ -753,7 +753,7 @@ namespace CompressPST
                                         }
                                         for (int i3 = 0; i3 < totAttachment; i3++)
                                         {
-                                            mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + "\\" + mapiMessage.Attachments[0].FileName));
+                                            mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + Path.DirectorySeparatorChar + mapiMessage.Attachments[0].FileName));
                                             mapiMessage.Attachments.RemoveAt(0);
                                         }
                                     }
@@ -927,7 +927,7 @@ namespace CompressPST
                     string SourceName = fileName;
                     string onlyFileName = GetOnlyFileName(SourceName);
                     string ReferOnlyFileName = onlyFileName;
-                    ReferOnlyFileName = ReferOnlyFileName.Replace("\\", string.Empty);
+                    ReferOnlyFileName = ReferOnlyFileName.Replace(Path.DirectorySeparatorChar.ToString(), string.Empty);
                     onlyFileName = onlyFileName.Replace(".pst", "_compressed.pst");
                     onlyFileName = this.OutputLocation + onlyFileName;
                     this.TotalMess = 0;
@@ -983,7 +983,7 @@ namespace CompressPST
         {
             try
             {
-                int Count = fullPath.LastIndexOf("\\");
+                int Count = fullPath.LastIndexOf(Path.DirectorySeparatorChar);
                 if (Count > -1)
                 {
                     string File = fullPath.Substring(Count, (fullPath.Length - Count));
