@@ -314,6 +314,7 @@ namespace CompressPST
                     {
                         continue;
                     }
+                    total = 0;
                     AddRow(gvc.filename,gvc.totalcount);
                     continue;
                 }
