@@ -64,7 +64,7 @@ namespace CompressPST
                     // make sure they don't click cancel
                     if (!lib.CheckLicense())
                     {
-                        Application.Exit();
+                        Environment.Exit(0);
                     }
 
                     if (lib.LicensedUser)
