@@ -515,7 +515,7 @@ namespace CompressPST
                                             }
                                             for (int i3 = 0; i3 < totAttachment; i3++)
                                             {
-                                                mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + Path.DirectorySeparatorChar + mapiMessage.Attachments[0].FileName));
+                                                mapiMessage.Attachments[0].Save(FreeFileName(AttachmentPath, mapiMessage.Attachments[0].FileName));
                                                 mapiMessage.Attachments.RemoveAt(0);
                                             }
                                         }
@@ -537,7 +537,7 @@ namespace CompressPST
                                             }
                                             for (int i3 = 0; i3 < totAttachment; i3++)
                                             {
-                                                mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + Path.DirectorySeparatorChar + mapiMessage.Attachments[0].FileName));
+                                                mapiMessage.Attachments[0].Save(FreeFileName(AttachmentPath, mapiMessage.Attachments[0].FileName));
                                                 mapiMessage.Attachments.RemoveAt(0);
                                             }
                                         }
@@ -732,7 +732,7 @@ namespace CompressPST
                                         }
                                         for (int i3 = 0; i3 < totAttachment; i3++)
                                         {
-                                            mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + Path.DirectorySeparatorChar + mapiMessage.Attachments[0].FileName));
+                                            mapiMessage.Attachments[0].Save(FreeFileName(AttachmentPath, mapiMessage.Attachments[0].FileName));
                                             mapiMessage.Attachments.RemoveAt(0);
                                         }
                                     }
@@ -754,7 +754,7 @@ namespace CompressPST
                                         }
                                         for (int i3 = 0; i3 < totAttachment; i3++)
                                         {
-                                            mapiMessage.Attachments[0].Save(EnsureInside(AttachmentPath, AttachmentPath + Path.DirectorySeparatorChar + mapiMessage.Attachments[0].FileName));
+                                            mapiMessage.Attachments[0].Save(FreeFileName(AttachmentPath, mapiMessage.Attachments[0].FileName));
                                             mapiMessage.Attachments.RemoveAt(0);
                                         }
                                     }
@@ -978,6 +978,17 @@ namespace CompressPST
                 throw new IOException("Path is outside the output folder: " + path);
             }
             return full;
+        }
+
+        // A path in folder for fileName that no saved file has yet: "name (2).ext" when "name.ext" is taken.
+        private static string FreeFileName(string folder, string fileName)
+        {
+            string path = EnsureInside(folder, folder + Path.DirectorySeparatorChar + fileName);
+            for (int n = 2; File.Exists(path); n++)
+            {
+                path = EnsureInside(folder, folder + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(fileName) + " (" + n + ")" + Path.GetExtension(fileName));
+            }
+            return path;
         }
 
         string GetOnlyFileName(string fullPath)

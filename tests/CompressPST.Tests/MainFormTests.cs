@@ -15,14 +15,17 @@ namespace CompressPST.Tests
     // One test for each job of the main form (shared/JOBS.md), then the rules they rest on.
     public class MainFormTests : IDisposable
     {
-        // Mail with attachments in Inbox and its subfolder, eleven mails in a folder of the
-        // user's own, and an item of each kind in its folder (with a mail among the tasks).
+        // Mail with attachments in Inbox and its subfolder (two of the same name in each), eleven
+        // mails in a folder of the user's own, and an item of each kind in its folder (with a mail
+        // among the tasks).
         static readonly string Mailbox =
             "<storage>" +
             "<folder name='Inbox' class='IPF.Note'>" +
             "<message subject='Report'><attachment name='report.txt'>aGVsbG8=</attachment><attachment name='data.bin'>AAEC</attachment></message>" +
             "<message subject='Plain' />" +
-            "<folder name='Projects' class='IPF.Note'><message subject='Plan'><attachment name='plan.txt'>cGxhbg==</attachment></message></folder>" +
+            "<message subject='Report again'><attachment name='report.txt'>d29ybGQ=</attachment></message>" +
+            "<folder name='Projects' class='IPF.Note'><message subject='Plan'><attachment name='plan.txt'>cGxhbg==</attachment></message>" +
+            "<message subject='Plan again'><attachment name='plan.txt'>YWdhaW4=</attachment></message></folder>" +
             "</folder>" +
             "<folder name='Archive' class='IPF.Note'>" + string.Concat(Enumerable.Repeat("<message subject='Old' />", 11)) + "</folder>" +
             "<folder name='Tasks' class='IPF.Task'><message class='IPM.Task' /><message class='IPM.Note' /></folder>" +
@@ -116,7 +119,7 @@ namespace CompressPST.Tests
             {
                 Harness.AddFiles(form, a, b);
                 Harness.AddFiles(form, a);
-                Assert.Equal(new[] { "1|" + a + "|20", "2|" + b + "|0" }, Rows(form));
+                Assert.Equal(new[] { "1|" + a + "|22", "2|" + b + "|0" }, Rows(form));
             }
         }
 
@@ -129,7 +132,7 @@ namespace CompressPST.Tests
             using (CompressPST form = Harness.Start())
             {
                 Harness.PickFolder(form, "folderBrowserDialog1", "btnAddFolder_Click", _dir);
-                Assert.Equal(new[] { "1|" + a + "|20", "2|" + c + "|0" }, Rows(form));
+                Assert.Equal(new[] { "1|" + a + "|22", "2|" + c + "|0" }, Rows(form));
             }
             Assert.Equal(new[] { a, notes, c }, CompressPST.GetFiles(_dir, "*.txt|*.pst", SearchOption.AllDirectories));
         }
@@ -146,7 +149,7 @@ namespace CompressPST.Tests
                 Harness.Click(form, "btnRemove_Click");
                 Assert.Equal(new[] { "1|" + b + "|0" }, Rows(form));
                 Harness.AddFiles(form, a);
-                Assert.Equal(new[] { "1|" + b + "|0", "2|" + a + "|20" }, Rows(form));
+                Assert.Equal(new[] { "1|" + b + "|0", "2|" + a + "|22" }, Rows(form));
             }
         }
 
@@ -196,15 +199,15 @@ namespace CompressPST.Tests
                 List<string> told = Harness.WaitFor(shown => shown.Count == 1);
                 Assert.StartsWith("PST File Successfully Created at desired location.", told[0]);
                 Assert.Equal("PST File successfully created.", Harness.Get<TextBox>(form, "lblMess").Text);
-                Assert.Equal("Total Messages Processed {18}", Harness.Get<TextBox>(form, "lblTotalMess").Text);
+                Assert.Equal("Total Messages Processed {20}", Harness.Get<TextBox>(form, "lblTotalMess").Text);
             }
 
             using (PersonalStorage pst = PersonalStorage.FromFile(Path.Combine(output, "a_compressed.pst")))
             {
                 FolderInfo inbox = pst.RootFolder.GetSubFolder("Inbox");
                 Assert.Equal(new[] { "Inbox", "Archive", "Tasks", "Notes", "Journal", "Contacts", "Calendar" }, pst.RootFolder.GetSubFolders().Select(f => f.DisplayName));
-                Assert.Equal(new[] { 2, 10, 1, 1, 1, 1, 1 }, pst.RootFolder.GetSubFolders().Select(f => f.ContentCount));
-                Assert.Equal(1, inbox.GetSubFolder("Projects").ContentCount);
+                Assert.Equal(new[] { 3, 10, 1, 1, 1, 1, 1 }, pst.RootFolder.GetSubFolders().Select(f => f.ContentCount));
+                Assert.Equal(2, inbox.GetSubFolder("Projects").ContentCount);
                 Assert.All(inbox.GetContents().Concat(inbox.GetSubFolder("Projects").GetContents()), m => Assert.Empty(pst.ExtractMessage(m).Attachments));
                 Assert.IsType<MapiTask>(pst.ExtractMessage(pst.RootFolder.GetSubFolder("Tasks").GetContents()[0]).ToMapiMessageItem());
                 Assert.IsType<MapiNote>(pst.ExtractMessage(pst.RootFolder.GetSubFolder("Notes").GetContents()[0]).ToMapiMessageItem());
@@ -217,7 +220,7 @@ namespace CompressPST.Tests
             Assert.Equal(saved, Directory.Exists(attachments));
             if (saved)
             {
-                string[] names = { "Inbox/Projects/plan.txt", "Inbox/data.bin", "Inbox/report.txt" };
+                string[] names = { "Inbox/Projects/plan (2).txt", "Inbox/Projects/plan.txt", "Inbox/data.bin", "Inbox/report (2).txt", "Inbox/report.txt" };
                 Assert.Equal("hello", File.ReadAllText(Path.Combine(attachments, "Inbox", "report.txt")));
                 Assert.Equal("plan", File.ReadAllText(Path.Combine(attachments, "Inbox", "Projects", "plan.txt")));
                 using (ZipArchive zip = ZipFile.OpenRead(attachments + ".zip"))
