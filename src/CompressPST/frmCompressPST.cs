@@ -570,6 +570,10 @@ namespace CompressPST
                 {
                     MessageBox.Show(ex.Message);
                 }
+                else
+                {
+                    throw;
+                }
             }
         }
         void ProcessSubFolders(string onlyFileName, string MainFolder, FolderInfoCollection FromFolder, FolderInfoCollection ToFolder)
@@ -929,7 +933,7 @@ namespace CompressPST
                     string onlyFileName = GetOnlyFileName(SourceName);
                     string ReferOnlyFileName = onlyFileName;
                     ReferOnlyFileName = ReferOnlyFileName.Replace(Path.DirectorySeparatorChar.ToString(), string.Empty);
-                    onlyFileName = onlyFileName.Replace(".pst", "_compressed.pst");
+                    onlyFileName = System.Text.RegularExpressions.Regex.Replace(onlyFileName, @"\.pst", "_compressed.pst", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     onlyFileName = this.OutputLocation + onlyFileName;
                     this.TotalMess = 0;
                     ShowMessagex(counter++, "DG");
@@ -939,7 +943,10 @@ namespace CompressPST
 
                 ShowMessagex(-1, string.Empty);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
         private void btnStart_Click(object sender, EventArgs e)
         {

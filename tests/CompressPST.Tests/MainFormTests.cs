@@ -239,6 +239,22 @@ namespace CompressPST.Tests
         }
 
         [Fact]
+        public void StartConverting_LeavesTheSourceAsItIsAndTellsAFileItCannotRead()
+        {
+            string upper = Write("B.PST", Mailbox);
+            string damaged = Write("c.pst", "not a storage");
+            using (CompressPST form = Harness.Start())
+            {
+                Harness.AddFiles(form, upper, damaged);
+                Harness.PickFolder(form, "folderBrowserDialog2", "btnOutput_Click", _dir);
+                Harness.Answering(() => Harness.Click(form, "btnStart_Click"), dialog => Harness.Press(dialog, "&Delete all attachments"));
+                Assert.DoesNotContain("Successfully", Assert.Single(Harness.WaitFor(shown => shown.Count == 1)));
+            }
+            Assert.Equal(Mailbox, File.ReadAllText(upper));
+            Assert.True(File.Exists(Path.Combine(_dir, "B_compressed.pst")));
+        }
+
+        [Fact]
         public void Register_TellsAnEmptyKeyAndRefusesAnyKey()
         {
             List<string> told = new List<string>();
