@@ -881,7 +881,7 @@ namespace CompressPST
         {
             try
             {
-                if (this.progressBar1.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     _ShowMessagex d = new _ShowMessagex(ShowMessagex);
                     this.Invoke(d, new object[] { counter, Mess });
@@ -1073,6 +1073,7 @@ namespace CompressPST
             }
             timer1.Enabled = false;
             dataGridView1.MultiSelect = true;
+            arrFileNAME = new ArrayList();
             foreach (DataGridViewRow dr in dataGridView1.Rows)
             {
                 arrFileNAME.Add(dr.Cells[1].Value.ToString());

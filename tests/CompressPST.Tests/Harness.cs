@@ -118,6 +118,11 @@ namespace CompressPST.Tests
                 Thread.Sleep(20);
             }
             Assert.True(done(seen), "timed out");
+            // The worker hands its last update of the window to this thread after its message box.
+            for (DateTime settled = DateTime.Now.AddMilliseconds(300); DateTime.Now < settled; Thread.Sleep(20))
+            {
+                Application.DoEvents();
+            }
             return seen;
         }
 

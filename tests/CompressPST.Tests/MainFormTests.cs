@@ -239,6 +239,30 @@ namespace CompressPST.Tests
         }
 
         [Fact]
+        public void StartConverting_AgainConvertsOnlyTheFilesListedNow()
+        {
+            string a = Write("a.pst", Mailbox);
+            string b = Write("b.pst", "<storage />");
+            string output = Path.Combine(_dir, "out");
+            Directory.CreateDirectory(output);
+            using (CompressPST form = Harness.Start())
+            {
+                Harness.AddFiles(form, a, b);
+                Harness.PickFolder(form, "folderBrowserDialog2", "btnOutput_Click", output);
+                foreach (string[] written in new[] { new[] { "a_compressed.pst", "b_compressed.pst" }, new[] { "b_compressed.pst" } })
+                {
+                    Array.ForEach(Directory.GetFiles(output), File.Delete);
+                    Harness.Answering(() => Harness.Click(form, "btnStart_Click"), dialog => Harness.Press(dialog, "&Delete all attachments"));
+                    Assert.StartsWith("PST File Successfully Created", Harness.WaitFor(shown => shown.Count == 1)[0]);
+                    Assert.Equal(written, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
+                    Grid(form).ClearSelection();
+                    Grid(form).Rows[0].Selected = true;
+                    Harness.Click(form, "btnRemove_Click");
+                }
+            }
+        }
+
+        [Fact]
         public void StartConverting_LeavesTheSourceAsItIsAndTellsAFileItCannotRead()
         {
             string upper = Write("B.PST", Mailbox);
