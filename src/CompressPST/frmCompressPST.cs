@@ -252,8 +252,8 @@ namespace CompressPST
                 {
                     return;
                 }
-                string[] FIles = openFileDialog1.FileNames;
-                foreach (string file in FIles)
+                string[] files = openFileDialog1.FileNames;
+                foreach (string file in files)
                 {
                     total = 0;
                     AddRow(file, 0);
@@ -282,8 +282,8 @@ namespace CompressPST
                 {
                     return;
                 }
-                string[] FIles = GetFiles(folderBrowserDialog1.SelectedPath, "*.pst", SearchOption.AllDirectories);
-                foreach (string file in FIles)
+                string[] files = GetFiles(folderBrowserDialog1.SelectedPath, "*.pst", SearchOption.AllDirectories);
+                foreach (string file in files)
                 {
                     total = 0;
                     AddRow(file, 0);
@@ -445,16 +445,16 @@ namespace CompressPST
                     }
                 else if (fld.ContainerClass == "IPF.Appointment")
                     {
-                        MessageInfoCollection calenderInfos = fld.GetContents();
+                        MessageInfoCollection calendarInfos = fld.GetContents();
 
                         FolderInfo fTargetFolder = Topst.RootFolder.GetSubFolder(fld.DisplayName);
 
                         int counter1 = 0;
-                        foreach (MessageInfo calenderInfo in calenderInfos)
+                        foreach (MessageInfo calendarInfo in calendarInfos)
                         {
                             try
                             {
-                                MapiCalendar mapiCalendar = (MapiCalendar)Frompst.ExtractMessage(calenderInfo).ToMapiMessageItem();
+                                MapiCalendar mapiCalendar = (MapiCalendar)Frompst.ExtractMessage(calendarInfo).ToMapiMessageItem();
 
                                 fTargetFolder.AddMapiMessageItem(mapiCalendar);
                                 counter1++;
@@ -582,12 +582,12 @@ namespace CompressPST
             {
                 for (int j = 0; j < FromFolder.Count; j++)
                 {
-                    FolderInfo SubForlder = FromFolder[j];
-                    FolderInfo ToSubForlder = ToFolder[j];
-                    if (SubForlder.ContainerClass == "IPF.Contact")
+                    FolderInfo SubFolder = FromFolder[j];
+                    FolderInfo ToSubFolder = ToFolder[j];
+                    if (SubFolder.ContainerClass == "IPF.Contact")
                     {
-                        ShowMessagex(0, "Processing folder  [" + SubForlder.DisplayName + "]");
-                        MessageInfoCollection contactInfos = SubForlder.GetContents();
+                        ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                        MessageInfoCollection contactInfos = SubFolder.GetContents();
 
                         int counter1 = 0;
                         foreach (MessageInfo contactInfo in contactInfos)
@@ -596,20 +596,20 @@ namespace CompressPST
                             {
                                 MapiContact mapiContact = (MapiContact)Frompst.ExtractMessage(contactInfo).ToMapiMessageItem();
 
-                                ToSubForlder.AddMapiMessageItem(mapiContact);
+                                ToSubFolder.AddMapiMessageItem(mapiContact);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + SubForlder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
                             }
                         }
                     }
-                    else if (SubForlder.ContainerClass == "IPF.Appointment")
+                    else if (SubFolder.ContainerClass == "IPF.Appointment")
                     {
-                        ShowMessagex(0, "Processing folder  [" + SubForlder.DisplayName + "]");
-                        MessageInfoCollection contactInfos = SubForlder.GetContents();
+                        ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                        MessageInfoCollection contactInfos = SubFolder.GetContents();
 
                         int counter1 = 0;
                         foreach (MessageInfo calendarMessageInfo in contactInfos)
@@ -618,20 +618,20 @@ namespace CompressPST
                             {
                                 MapiCalendar mapiCalendar = (MapiCalendar)Frompst.ExtractMessage(calendarMessageInfo).ToMapiMessageItem();
 
-                                ToSubForlder.AddMapiMessageItem(mapiCalendar);
+                                ToSubFolder.AddMapiMessageItem(mapiCalendar);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + SubForlder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
                             }
                         }
                     }
-                    else if (SubForlder.ContainerClass == "IPF.Task")
+                    else if (SubFolder.ContainerClass == "IPF.Task")
                     {
-                        ShowMessagex(0, "Processing folder  [" + SubForlder.DisplayName + "]");
-                        MessageInfoCollection contactInfos = SubForlder.GetContents();
+                        ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                        MessageInfoCollection contactInfos = SubFolder.GetContents();
 
                         int counter1 = 0;
                         foreach (MessageInfo contactInfo in contactInfos)
@@ -640,20 +640,20 @@ namespace CompressPST
                             {
                                 MapiTask mapiContact = (MapiTask)Frompst.ExtractMessage(contactInfo).ToMapiMessageItem();
 
-                                ToSubForlder.AddMapiMessageItem(mapiContact);
+                                ToSubFolder.AddMapiMessageItem(mapiContact);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + SubForlder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
                             }
                         }
                     }
-                    else if (SubForlder.ContainerClass == "IPF.Notes")
+                    else if (SubFolder.ContainerClass == "IPF.Notes")
                     {
-                        ShowMessagex(0, "Processing folder  [" + SubForlder.DisplayName + "]");
-                        MessageInfoCollection contactInfos = SubForlder.GetContents();
+                        ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                        MessageInfoCollection contactInfos = SubFolder.GetContents();
 
                         int counter1 = 0;
                         foreach (MessageInfo contactInfo in contactInfos)
@@ -662,20 +662,20 @@ namespace CompressPST
                             {
                                 MapiNote mapiContact = (MapiNote)Frompst.ExtractMessage(contactInfo).ToMapiMessageItem();
 
-                                ToSubForlder.AddMapiMessageItem(mapiContact);
+                                ToSubFolder.AddMapiMessageItem(mapiContact);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + SubForlder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
                             }
                         }
                     }
-                    else if (SubForlder.ContainerClass == "IPF.Journal")
+                    else if (SubFolder.ContainerClass == "IPF.Journal")
                     {
-                        ShowMessagex(0, "Processing folder  [" + SubForlder.DisplayName + "]");
-                        MessageInfoCollection contactInfos = SubForlder.GetContents();
+                        ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                        MessageInfoCollection contactInfos = SubFolder.GetContents();
 
                         int counter1 = 0;
                         foreach (MessageInfo contactInfo in contactInfos)
@@ -684,10 +684,10 @@ namespace CompressPST
                             {
                                 MapiJournal mapiContact = (MapiJournal)Frompst.ExtractMessage(contactInfo).ToMapiMessageItem();
 
-                                ToSubForlder.AddMapiMessageItem(mapiContact);
+                                ToSubFolder.AddMapiMessageItem(mapiContact);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + SubForlder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
@@ -698,16 +698,16 @@ namespace CompressPST
                     {
                         int counter1 = 0;
                         int i1 = 0;
-                        int FolderCount = SubForlder.ContentCount;
+                        int FolderCount = SubFolder.ContentCount;
                         if (FolderCount > 0)
                         {
-                            MessageInfoCollection contactInfos = SubForlder.GetContents(i1,10);
-                            ShowMessagex(0, "Processing folder  [" + SubForlder.DisplayName + "]");
+                            MessageInfoCollection contactInfos = SubFolder.GetContents(i1,10);
+                            ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
                             foreach (MessageInfo contactInfo in contactInfos)
                             {
                                 MapiMessage mapiMessage = Frompst.ExtractMessage(contactInfo);
                                 string AttachmentRoot = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments";
-                                string AttachmentPath = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments" + Path.DirectorySeparatorChar + MainFolder + Path.DirectorySeparatorChar + SubForlder.DisplayName;
+                                string AttachmentPath = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments" + Path.DirectorySeparatorChar + MainFolder + Path.DirectorySeparatorChar + SubFolder.DisplayName;
                                 if (MyStaticClass.TypeOfDelete == "1")
                                 {
                                     //delete all 
@@ -764,18 +764,18 @@ namespace CompressPST
                                     }
                                     catch { }
                                 }
-                                ToSubForlder.AddMessage(mapiMessage);
+                                ToSubFolder.AddMessage(mapiMessage);
 
                                 TotalMess++;
                                 counter1++;
-                                ShowMessagex(0, "Processing folder [" + SubForlder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                                     
                             }
                         }
 
-                        if (SubForlder.GetSubFolders().Count > 0)
+                        if (SubFolder.GetSubFolders().Count > 0)
                         {
-                            ProcessSubFolders(onlyFileName, SubForlder.DisplayName, SubForlder.GetSubFolders(), ToSubForlder.GetSubFolders());
+                            ProcessSubFolders(onlyFileName, SubFolder.DisplayName, SubFolder.GetSubFolders(), ToSubFolder.GetSubFolders());
                         }
                     }
                 }
