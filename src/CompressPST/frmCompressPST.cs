@@ -388,9 +388,9 @@ namespace CompressPST
                         {
                             try
                             {
-                                MapiNote mapiNotes = (MapiNote)Frompst.ExtractMessage(noteMessage).ToMapiMessageItem();
+                                MapiNote mapiNote = (MapiNote)Frompst.ExtractMessage(noteMessage).ToMapiMessageItem();
 
-                                fTargetFolder.AddMapiMessageItem(mapiNotes);
+                                fTargetFolder.AddMapiMessageItem(mapiNote);
                                 counter1++;
                                 TotalMess++;
                                 ShowMessagex(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
@@ -409,9 +409,9 @@ namespace CompressPST
                         {
                             try
                             {
-                                MapiJournal mapiJournals = (MapiJournal)Frompst.ExtractMessage(journalMessage).ToMapiMessageItem();
+                                MapiJournal mapiJournal = (MapiJournal)Frompst.ExtractMessage(journalMessage).ToMapiMessageItem();
 
-                                fTargetFolder.AddMapiMessageItem(mapiJournals);
+                                fTargetFolder.AddMapiMessageItem(mapiJournal);
                                 counter1++;
                                 TotalMess++;
                                 ShowMessagex(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
@@ -477,14 +477,14 @@ namespace CompressPST
 
                         if (FolderCount > 0)
                         {
-                            MessageInfoCollection contactInfos = fld.GetContents(i1, 10);
+                            MessageInfoCollection messageInfos = fld.GetContents(i1, 10);
                             ShowMessagex(0, "Processing folder  [" + fld.DisplayName + "]");
-                            foreach (MessageInfo contactInfo in contactInfos)
+                            foreach (MessageInfo messageInfo in messageInfos)
                             {
                                 FolderInfo fTargetFolder = Topst.RootFolder.GetSubFolder(fld.DisplayName);
                                 if (fTargetFolder != null)
                                 {
-                                    MapiMessage mapiMessage = Frompst.ExtractMessage(contactInfo);
+                                    MapiMessage mapiMessage = Frompst.ExtractMessage(messageInfo);
                                     string AttachmentRoot = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments";
                                     string AttachmentPath = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments" + Path.DirectorySeparatorChar + fld.DisplayName ;
                                     if (MyStaticClass.TypeOfDelete == "1")
@@ -609,14 +609,14 @@ namespace CompressPST
                     else if (SubFolder.ContainerClass == "IPF.Appointment")
                     {
                         ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
-                        MessageInfoCollection contactInfos = SubFolder.GetContents();
+                        MessageInfoCollection calendarInfos = SubFolder.GetContents();
 
                         int counter1 = 0;
-                        foreach (MessageInfo calendarMessageInfo in contactInfos)
+                        foreach (MessageInfo calendarInfo in calendarInfos)
                         {
                             try
                             {
-                                MapiCalendar mapiCalendar = (MapiCalendar)Frompst.ExtractMessage(calendarMessageInfo).ToMapiMessageItem();
+                                MapiCalendar mapiCalendar = (MapiCalendar)Frompst.ExtractMessage(calendarInfo).ToMapiMessageItem();
 
                                 ToSubFolder.AddMapiMessageItem(mapiCalendar);
                                 counter1++;
@@ -631,16 +631,16 @@ namespace CompressPST
                     else if (SubFolder.ContainerClass == "IPF.Task")
                     {
                         ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
-                        MessageInfoCollection contactInfos = SubFolder.GetContents();
+                        MessageInfoCollection taskMessages = SubFolder.GetContents();
 
                         int counter1 = 0;
-                        foreach (MessageInfo contactInfo in contactInfos)
+                        foreach (MessageInfo taskMessage in taskMessages)
                         {
                             try
                             {
-                                MapiTask mapiContact = (MapiTask)Frompst.ExtractMessage(contactInfo).ToMapiMessageItem();
+                                MapiTask mapiTask = (MapiTask)Frompst.ExtractMessage(taskMessage).ToMapiMessageItem();
 
-                                ToSubFolder.AddMapiMessageItem(mapiContact);
+                                ToSubFolder.AddMapiMessageItem(mapiTask);
                                 counter1++;
                                 TotalMess++;
                                 ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
@@ -653,16 +653,16 @@ namespace CompressPST
                     else if (SubFolder.ContainerClass == "IPF.Notes")
                     {
                         ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
-                        MessageInfoCollection contactInfos = SubFolder.GetContents();
+                        MessageInfoCollection noteMessages = SubFolder.GetContents();
 
                         int counter1 = 0;
-                        foreach (MessageInfo contactInfo in contactInfos)
+                        foreach (MessageInfo noteMessage in noteMessages)
                         {
                             try
                             {
-                                MapiNote mapiContact = (MapiNote)Frompst.ExtractMessage(contactInfo).ToMapiMessageItem();
+                                MapiNote mapiNote = (MapiNote)Frompst.ExtractMessage(noteMessage).ToMapiMessageItem();
 
-                                ToSubFolder.AddMapiMessageItem(mapiContact);
+                                ToSubFolder.AddMapiMessageItem(mapiNote);
                                 counter1++;
                                 TotalMess++;
                                 ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
@@ -675,16 +675,16 @@ namespace CompressPST
                     else if (SubFolder.ContainerClass == "IPF.Journal")
                     {
                         ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
-                        MessageInfoCollection contactInfos = SubFolder.GetContents();
+                        MessageInfoCollection journalMessages = SubFolder.GetContents();
 
                         int counter1 = 0;
-                        foreach (MessageInfo contactInfo in contactInfos)
+                        foreach (MessageInfo journalMessage in journalMessages)
                         {
                             try
                             {
-                                MapiJournal mapiContact = (MapiJournal)Frompst.ExtractMessage(contactInfo).ToMapiMessageItem();
+                                MapiJournal mapiJournal = (MapiJournal)Frompst.ExtractMessage(journalMessage).ToMapiMessageItem();
 
-                                ToSubFolder.AddMapiMessageItem(mapiContact);
+                                ToSubFolder.AddMapiMessageItem(mapiJournal);
                                 counter1++;
                                 TotalMess++;
                                 ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
@@ -701,11 +701,11 @@ namespace CompressPST
                         int FolderCount = SubFolder.ContentCount;
                         if (FolderCount > 0)
                         {
-                            MessageInfoCollection contactInfos = SubFolder.GetContents(i1,10);
+                            MessageInfoCollection messageInfos = SubFolder.GetContents(i1,10);
                             ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
-                            foreach (MessageInfo contactInfo in contactInfos)
+                            foreach (MessageInfo messageInfo in messageInfos)
                             {
-                                MapiMessage mapiMessage = Frompst.ExtractMessage(contactInfo);
+                                MapiMessage mapiMessage = Frompst.ExtractMessage(messageInfo);
                                 string AttachmentRoot = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments";
                                 string AttachmentPath = this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments" + Path.DirectorySeparatorChar + MainFolder + Path.DirectorySeparatorChar + SubFolder.DisplayName;
                                 if (MyStaticClass.TypeOfDelete == "1")
