@@ -125,8 +125,8 @@ namespace CompressPST
                 }
 
                 java.io.OutputStream destFile = new java.io.FileOutputStream(zipfilename);
-                java.util.zip.ZipOutputStream out_Renamed = new java.util.zip.ZipOutputStream(destFile);
-                out_Renamed.setLevel(9);
+                java.util.zip.ZipOutputStream zipOut = new java.util.zip.ZipOutputStream(destFile);
+                zipOut.setLevel(9);
                 foreach (string file in filenames)
                 {
                     // Open input file.
@@ -134,18 +134,18 @@ namespace CompressPST
                     // Create ZipEntry object.
                     java.util.zip.ZipEntry zEntry = new java.util.zip.ZipEntry(file.Replace(FolderPath+Path.DirectorySeparatorChar, ""));
                     // Put ZipEntry to ZipOutputStream.
-                    out_Renamed.putNextEntry(zEntry);
+                    zipOut.putNextEntry(zEntry);
                     sbyte[] buffer = new sbyte[1024];
                     int size;
                     while ((size = fileIn.read(buffer)) >= 0)
                     {
-                        out_Renamed.write(buffer, 0, size);
+                        zipOut.write(buffer, 0, size);
                     }
                     fileIn.close();
 
                 }
-                out_Renamed.closeEntry();
-                out_Renamed.close();
+                zipOut.closeEntry();
+                zipOut.close();
                 destFile.close();
             }
             catch
@@ -782,7 +782,7 @@ namespace CompressPST
             }
             catch { }
         }
-        void CreateFoldersPST(PersonalStorage FromPST, PersonalStorage TargetPSTGlobal)
+        void CreateFoldersPST(PersonalStorage FromPST, PersonalStorage TargetPST)
         {
             try
             {
@@ -795,48 +795,48 @@ namespace CompressPST
                     FolderInfo sourceFolderInfo = FromPST.RootFolder.GetSubFolders()[i];
                     if (sourceFolderInfo.DisplayName.ToLower() == "contacts")
                     {
-                        folderInfo = TargetPSTGlobal.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
+                        folderInfo = TargetPST.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
                     }
                     else if (sourceFolderInfo.DisplayName.ToLower() == "calendar")
                     {
-                        folderInfo = TargetPSTGlobal.CreatePredefinedFolder("Calendar", StandardIpmFolder.Calendar);
+                        folderInfo = TargetPST.CreatePredefinedFolder("Calendar", StandardIpmFolder.Calendar);
                     }
                     else if (sourceFolderInfo.DisplayName.ToLower() == "drafts")
                     {
-                        folderInfo = TargetPSTGlobal.CreatePredefinedFolder("Drafts" , StandardIpmFolder.Drafts);
+                        folderInfo = TargetPST.CreatePredefinedFolder("Drafts" , StandardIpmFolder.Drafts);
                     }
                     else if (sourceFolderInfo.DisplayName.ToLower() == "inbox")
                     {
-                        folderInfo = TargetPSTGlobal.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
+                        folderInfo = TargetPST.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
                     }
                     else if (sourceFolderInfo.DisplayName.ToLower() == "journal")
                     {
-                        folderInfo = TargetPSTGlobal.CreatePredefinedFolder("Journal", StandardIpmFolder.Journal);
+                        folderInfo = TargetPST.CreatePredefinedFolder("Journal", StandardIpmFolder.Journal);
                     }
                     else if (sourceFolderInfo.DisplayName.ToLower() == "notes")
                     {
-                        folderInfo = TargetPSTGlobal.CreatePredefinedFolder("Notes", StandardIpmFolder.Notes);
+                        folderInfo = TargetPST.CreatePredefinedFolder("Notes", StandardIpmFolder.Notes);
                     }
                     else if (sourceFolderInfo.DisplayName.ToLower() == "outbox")
                     {
-                        folderInfo = TargetPSTGlobal.CreatePredefinedFolder("Outbox", StandardIpmFolder.Outbox);
+                        folderInfo = TargetPST.CreatePredefinedFolder("Outbox", StandardIpmFolder.Outbox);
                     }
                     else if (sourceFolderInfo.DisplayName.ToLower() == "sent items")
                     {
-                        folderInfo = TargetPSTGlobal.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems);
+                        folderInfo = TargetPST.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems);
                     }
                     else if (sourceFolderInfo.DisplayName.ToLower() == "tasks")
                     {
-                        folderInfo = TargetPSTGlobal.CreatePredefinedFolder("Tasks", StandardIpmFolder.Tasks);
+                        folderInfo = TargetPST.CreatePredefinedFolder("Tasks", StandardIpmFolder.Tasks);
                     }
 
-                    if (TargetPSTGlobal.RootFolder.GetSubFolder(sourceFolderInfo.DisplayName) == null)
+                    if (TargetPST.RootFolder.GetSubFolder(sourceFolderInfo.DisplayName) == null)
                     {
-                        folderInfo = TargetPSTGlobal.RootFolder.AddSubFolder(sourceFolderInfo.DisplayName, sourceFolderInfo.ContainerClass);
+                        folderInfo = TargetPST.RootFolder.AddSubFolder(sourceFolderInfo.DisplayName, sourceFolderInfo.ContainerClass);
                     }
                     if (folderInfo == null)
                     {
-                        folderInfo = TargetPSTGlobal.RootFolder.GetSubFolder(UpperBoth(sourceFolderInfo.DisplayName));
+                        folderInfo = TargetPST.RootFolder.GetSubFolder(UpperBoth(sourceFolderInfo.DisplayName));
                     }
                     if (sourceFolderInfo.HasSubFolders)
                     {
@@ -852,12 +852,12 @@ namespace CompressPST
         {
             try
             {
-                foreach (FolderInfo xx in SourceFolder.GetSubFolders())
+                foreach (FolderInfo subFolder in SourceFolder.GetSubFolders())
                 {
-                    FolderInfo CheckWhetherExist = TargetFolder.AddSubFolder(xx.DisplayName, xx.ContainerClass);
-                    if (xx.HasSubFolders == true)
+                    FolderInfo targetSubFolder = TargetFolder.AddSubFolder(subFolder.DisplayName, subFolder.ContainerClass);
+                    if (subFolder.HasSubFolders == true)
                     {
-                        AddSubFolderPST(xx, CheckWhetherExist);
+                        AddSubFolderPST(subFolder, targetSubFolder);
                     }
                 }
             }
@@ -1002,11 +1002,10 @@ namespace CompressPST
         {
             try
             {
-                int Count = fullPath.LastIndexOf(Path.DirectorySeparatorChar);
-                if (Count > -1)
+                int index = fullPath.LastIndexOf(Path.DirectorySeparatorChar);
+                if (index > -1)
                 {
-                    string File = fullPath.Substring(Count, (fullPath.Length - Count));
-                    return File;
+                    return fullPath.Substring(index, fullPath.Length - index);
                 }
             }
             catch { }
