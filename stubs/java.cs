@@ -1,5 +1,5 @@
 // Stand-in for IKVM's java.io and java.util.zip, which are not served here: only the members
-// that CompressPST's ZIPME calls, handing the work on to System.IO.Compression's ZipArchive.
+// that CompressPST's ZipFolder calls, handing the work on to System.IO.Compression's ZipArchive.
 using System.IO;
 using System.IO.Compression;
 

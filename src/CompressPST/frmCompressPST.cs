@@ -28,7 +28,7 @@ namespace CompressPST
         bool _trialMode = true;
         PersonalStorage Frompst;
         PersonalStorage Topst;
-        ArrayList arr = new ArrayList();
+        ArrayList listedFiles = new ArrayList();
         int total = 0;
         string OutputLocation = string.Empty;
         public CompressPST()
@@ -111,7 +111,7 @@ namespace CompressPST
             }
             return null;
         }
-        protected void ZIPME(string FolderPath)
+        protected void ZipFolder(string FolderPath)
         {
             StringBuilder sb = new StringBuilder();
             string zipfilename=FolderPath+".zip"; 
@@ -181,11 +181,11 @@ namespace CompressPST
         {
             try
             {
-                if (arr.Contains(FileName))
+                if (listedFiles.Contains(FileName))
                 {
                     return;
                 }
-                arr.Add(FileName);
+                listedFiles.Add(FileName);
                 try
                 {
                     if (dataGridView1.Rows.Count > 0)
@@ -223,7 +223,7 @@ namespace CompressPST
                 {
                     if (finf.GetSubFolders().Count > 0)
                     {
-                        CountSFolder(finf);
+                        CountSubFolders(finf);
                     }
                     total = total + finf.ContentCount;
                 }
@@ -232,14 +232,14 @@ namespace CompressPST
             catch { }
             return total.ToString();
         }
-        void CountSFolder(FolderInfo fld)
+        void CountSubFolders(FolderInfo fld)
         {
             foreach (FolderInfo finf in fld.GetSubFolders())
             {
                 total = total + finf.ContentCount;
                 if (finf.GetSubFolders().Count > 0)
                 {
-                    CountSFolder(finf);
+                    CountSubFolders(finf);
                 }
             }
         }
@@ -306,7 +306,7 @@ namespace CompressPST
                 }
 
                 string sno = dataGridView1.SelectedRows[0].Cells[0].Value.ToString();
-                arr.Clear();
+                listedFiles.Clear();
                 dataGridView1.Rows.Clear();
                 foreach (GridViewContent gvc in newlist)
                 {
@@ -347,7 +347,7 @@ namespace CompressPST
         {
             try
             {
-                ShowMessagex(0, "Processing...please wait...");
+                ShowMessage(0, "Processing...please wait...");
 
                 Frompst = PersonalStorage.FromFile(FromPSTFileName);
                 Topst = PersonalStorage.Create(ToPSTFileName,FileFormatVersion.Unicode);
@@ -372,7 +372,7 @@ namespace CompressPST
                             fTargetFolder.AddMapiMessageItem(mapiTask);
                             counter1++;
                             TotalMess++;
-                            ShowMessagex(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
+                            ShowMessage(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
                         }
                         catch
                         {
@@ -393,7 +393,7 @@ namespace CompressPST
                                 fTargetFolder.AddMapiMessageItem(mapiNote);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
@@ -414,7 +414,7 @@ namespace CompressPST
                                 fTargetFolder.AddMapiMessageItem(mapiJournal);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
@@ -436,7 +436,7 @@ namespace CompressPST
                                 fTargetFolder.AddMapiMessageItem(mapiContact);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
@@ -459,7 +459,7 @@ namespace CompressPST
                                 fTargetFolder.AddMapiMessageItem(mapiCalendar);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
@@ -478,7 +478,7 @@ namespace CompressPST
                         if (FolderCount > 0)
                         {
                             MessageInfoCollection messageInfos = fld.GetContents(i1, 10);
-                            ShowMessagex(0, "Processing folder  [" + fld.DisplayName + "]");
+                            ShowMessage(0, "Processing folder  [" + fld.DisplayName + "]");
                             foreach (MessageInfo messageInfo in messageInfos)
                             {
                                 FolderInfo fTargetFolder = Topst.RootFolder.GetSubFolder(fld.DisplayName);
@@ -549,7 +549,7 @@ namespace CompressPST
 
                                 TotalMess++;
                                 counter1++;
-                                ShowMessagex(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + fld.DisplayName + "](" + counter1.ToString() + ")");
                             }
                         }
 
@@ -559,10 +559,10 @@ namespace CompressPST
                         }
                     }   
                 }
-                ZIPME(this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments");
+                ZipFolder(this.OutputLocation + Path.DirectorySeparatorChar + onlyFileName + Path.DirectorySeparatorChar + "Attachments");
                 Frompst.Dispose();
                 Topst.Dispose();
-                ShowMessagex(1, string.Empty);
+                ShowMessage(1, string.Empty);
             }
             catch(Exception ex)
             {
@@ -586,7 +586,7 @@ namespace CompressPST
                     FolderInfo ToSubFolder = ToFolder[j];
                     if (SubFolder.ContainerClass == "IPF.Contact")
                     {
-                        ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                        ShowMessage(0, "Processing folder  [" + SubFolder.DisplayName + "]");
                         MessageInfoCollection contactInfos = SubFolder.GetContents();
 
                         int counter1 = 0;
@@ -599,7 +599,7 @@ namespace CompressPST
                                 ToSubFolder.AddMapiMessageItem(mapiContact);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
@@ -608,7 +608,7 @@ namespace CompressPST
                     }
                     else if (SubFolder.ContainerClass == "IPF.Appointment")
                     {
-                        ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                        ShowMessage(0, "Processing folder  [" + SubFolder.DisplayName + "]");
                         MessageInfoCollection calendarInfos = SubFolder.GetContents();
 
                         int counter1 = 0;
@@ -621,7 +621,7 @@ namespace CompressPST
                                 ToSubFolder.AddMapiMessageItem(mapiCalendar);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
@@ -630,7 +630,7 @@ namespace CompressPST
                     }
                     else if (SubFolder.ContainerClass == "IPF.Task")
                     {
-                        ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                        ShowMessage(0, "Processing folder  [" + SubFolder.DisplayName + "]");
                         MessageInfoCollection taskMessages = SubFolder.GetContents();
 
                         int counter1 = 0;
@@ -643,7 +643,7 @@ namespace CompressPST
                                 ToSubFolder.AddMapiMessageItem(mapiTask);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
@@ -652,7 +652,7 @@ namespace CompressPST
                     }
                     else if (SubFolder.ContainerClass == "IPF.Notes")
                     {
-                        ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                        ShowMessage(0, "Processing folder  [" + SubFolder.DisplayName + "]");
                         MessageInfoCollection noteMessages = SubFolder.GetContents();
 
                         int counter1 = 0;
@@ -665,7 +665,7 @@ namespace CompressPST
                                 ToSubFolder.AddMapiMessageItem(mapiNote);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
@@ -674,7 +674,7 @@ namespace CompressPST
                     }
                     else if (SubFolder.ContainerClass == "IPF.Journal")
                     {
-                        ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                        ShowMessage(0, "Processing folder  [" + SubFolder.DisplayName + "]");
                         MessageInfoCollection journalMessages = SubFolder.GetContents();
 
                         int counter1 = 0;
@@ -687,7 +687,7 @@ namespace CompressPST
                                 ToSubFolder.AddMapiMessageItem(mapiJournal);
                                 counter1++;
                                 TotalMess++;
-                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                             }
                             catch
                             {
@@ -702,7 +702,7 @@ namespace CompressPST
                         if (FolderCount > 0)
                         {
                             MessageInfoCollection messageInfos = SubFolder.GetContents(i1,10);
-                            ShowMessagex(0, "Processing folder  [" + SubFolder.DisplayName + "]");
+                            ShowMessage(0, "Processing folder  [" + SubFolder.DisplayName + "]");
                             foreach (MessageInfo messageInfo in messageInfos)
                             {
                                 MapiMessage mapiMessage = Frompst.ExtractMessage(messageInfo);
@@ -768,7 +768,7 @@ namespace CompressPST
 
                                 TotalMess++;
                                 counter1++;
-                                ShowMessagex(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
+                                ShowMessage(0, "Processing folder [" + SubFolder.DisplayName + "](" + counter1.ToString() + ")");
                                     
                             }
                         }
@@ -836,7 +836,7 @@ namespace CompressPST
                     }
                     if (folderInfo == null)
                     {
-                        folderInfo = TargetPST.RootFolder.GetSubFolder(UpperBoth(sourceFolderInfo.DisplayName));
+                        folderInfo = TargetPST.RootFolder.GetSubFolder(TitleCase(sourceFolderInfo.DisplayName));
                     }
                     if (sourceFolderInfo.HasSubFolders)
                     {
@@ -865,7 +865,7 @@ namespace CompressPST
             {
             }
         }
-        string UpperBoth(string text)
+        string TitleCase(string text)
         {
             try
             {
@@ -876,14 +876,14 @@ namespace CompressPST
             }
             return text;
         }
-        delegate void _ShowMessagex(int counter, string Mess);
-        void ShowMessagex(int counter, string Mess)
+        delegate void _ShowMessage(int counter, string Mess);
+        void ShowMessage(int counter, string Mess)
         {
             try
             {
                 if (this.InvokeRequired)
                 {
-                    _ShowMessagex d = new _ShowMessagex(ShowMessagex);
+                    _ShowMessage d = new _ShowMessage(ShowMessage);
                     this.Invoke(d, new object[] { counter, Mess });
                 }
                 else
@@ -921,13 +921,13 @@ namespace CompressPST
             }
             catch { }
         }
-        ArrayList arrFileNAME = new ArrayList();
+        ArrayList filesToConvert = new ArrayList();
         void StartProcessing()
         {
             try
             {
                 int counter = 0;
-                foreach (string fileName in arrFileNAME)
+                foreach (string fileName in filesToConvert)
                 {
                     string SourceName = fileName;
                     string onlyFileName = GetOnlyFileName(SourceName);
@@ -936,12 +936,12 @@ namespace CompressPST
                     onlyFileName = System.Text.RegularExpressions.Regex.Replace(onlyFileName, @"\.pst", "_compressed.pst", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     onlyFileName = this.OutputLocation + onlyFileName;
                     this.TotalMess = 0;
-                    ShowMessagex(counter++, "DG");
+                    ShowMessage(counter++, "DG");
                     CreatePST(SourceName, onlyFileName, ReferOnlyFileName);
                 }
                 MessageBox.Show("PST File Successfully Created at desired location." + System.Environment.NewLine + System.Environment.NewLine );
 
-                ShowMessagex(-1, string.Empty);
+                ShowMessage(-1, string.Empty);
             }
             catch (Exception ex)
             {
@@ -1072,10 +1072,10 @@ namespace CompressPST
             }
             timer1.Enabled = false;
             dataGridView1.MultiSelect = true;
-            arrFileNAME = new ArrayList();
+            filesToConvert = new ArrayList();
             foreach (DataGridViewRow dr in dataGridView1.Rows)
             {
-                arrFileNAME.Add(dr.Cells[1].Value.ToString());
+                filesToConvert.Add(dr.Cells[1].Value.ToString());
             }
             System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(StartProcessing));
             t.Start();
