@@ -321,8 +321,8 @@ namespace CompressPST
             this.Name = "CompressPST";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Lorsarix Compress PST Pro";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ConvertToUnicode_FormClosing);
-            this.Load += new System.EventHandler(this.ConvertToUnicode_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CompressPST_FormClosing);
+            this.Load += new System.EventHandler(this.CompressPST_Load);
             this.Load += new System.EventHandler(this.ConvertToUnicode_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.groupBox1.ResumeLayout(false);

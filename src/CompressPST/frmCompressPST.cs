@@ -152,7 +152,7 @@ namespace CompressPST
             {
             }
         }
-        private void ConvertToUnicode_Load(object sender, EventArgs e)
+        private void CompressPST_Load(object sender, EventArgs e)
         {
             try
             {
@@ -1046,7 +1046,7 @@ namespace CompressPST
             about.ShowDialog(this);
         }
 
-        private void ConvertToUnicode_FormClosing(object sender, FormClosingEventArgs e)
+        private void CompressPST_FormClosing(object sender, FormClosingEventArgs e)
         {
             Environment.Exit(0);
         }
