@@ -113,7 +113,6 @@ namespace CompressPST
         }
         protected void ZipFolder(string FolderPath)
         {
-            StringBuilder sb = new StringBuilder();
             string zipfilename=FolderPath+".zip"; 
             try
             {
@@ -310,13 +309,12 @@ namespace CompressPST
                 dataGridView1.Rows.Clear();
                 foreach (GridViewContent gvc in newlist)
                 {
-                    if (gvc.sno == sno.ToString())
+                    if (gvc.sno == sno)
                     {
                         continue;
                     }
                     total = 0;
                     AddRow(gvc.filename,gvc.totalcount);
-                    continue;
                 }
 
             }
@@ -566,7 +564,7 @@ namespace CompressPST
             }
             catch(Exception ex)
             {
-                if (ex.Message.ToString().ToLower().Contains("being used"))
+                if (ex.Message.ToLower().Contains("being used"))
                 {
                     MessageBox.Show(ex.Message);
                 }
@@ -844,7 +842,7 @@ namespace CompressPST
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
             }
         }
@@ -861,7 +859,7 @@ namespace CompressPST
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
             }
         }
@@ -871,7 +869,7 @@ namespace CompressPST
             {
                 return System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(text.ToLower());
             }
-            catch (Exception ex)
+            catch
             {
             }
             return text;
@@ -929,15 +927,13 @@ namespace CompressPST
                 int counter = 0;
                 foreach (string fileName in filesToConvert)
                 {
-                    string SourceName = fileName;
-                    string onlyFileName = GetOnlyFileName(SourceName);
-                    string ReferOnlyFileName = onlyFileName;
-                    ReferOnlyFileName = ReferOnlyFileName.Replace(Path.DirectorySeparatorChar.ToString(), string.Empty);
+                    string onlyFileName = GetOnlyFileName(fileName);
+                    string ReferOnlyFileName = onlyFileName.Replace(Path.DirectorySeparatorChar.ToString(), string.Empty);
                     onlyFileName = System.Text.RegularExpressions.Regex.Replace(onlyFileName, @"\.pst", "_compressed.pst", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     onlyFileName = this.OutputLocation + onlyFileName;
                     this.TotalMess = 0;
                     ShowMessage(counter++, "DG");
-                    CreatePST(SourceName, onlyFileName, ReferOnlyFileName);
+                    CreatePST(fileName, onlyFileName, ReferOnlyFileName);
                 }
                 MessageBox.Show("PST File Successfully Created at desired location." + System.Environment.NewLine + System.Environment.NewLine );
 
